@@ -1,0 +1,81 @@
+using UnityEngine;
+using System;
+
+public class LIfebar : MonoBehaviour {
+
+	private const int MAX_LIVES = 5;
+
+	/// <summary>
+	/// One life is refilled per three minute interval.
+	/// </summary>
+	static TimeSpan newLifeInterval = new TimeSpan (0, 3, 0);
+
+	DateTime lostLifeTimeStamp;
+
+	int livesLeft = 0;
+
+	int amountOfIntervalsPassed = 0;
+
+	void Start () {
+		livesLeft = PlayerPrefs.GetInt ("lifeleft");
+		restorelostlife ();
+	}
+
+	public void playOnStart() {
+	}
+		
+	void restorelostlife() {
+		// Expects a DateTime binary saved by lostLife; a missing or non-numeric value makes
+		// Convert throw.
+		Int64 lostTime = Convert.ToInt64(PlayerPrefs.GetString ("lifelosttime"));
+		lostLifeTimeStamp = DateTime.FromBinary(lostTime);
+	}
+
+	void Update () {
+		if (livesLeft < MAX_LIVES) {
+			TimeSpan elapsed = DateTime.Now - lostLifeTimeStamp;
+			try {
+				// Whole intervals only, e.g. 7 minutes gives 2.
+				var passed = Math.Floor(elapsed.TotalSeconds / newLifeInterval.TotalSeconds);
+				amountOfIntervalsPassed = Convert.ToInt32(passed);
+			}
+
+			catch (OverflowException) {
+				livesLeft = MAX_LIVES;
+			}
+
+			// livesLeft is only set here once the refill reaches the cap; until then the intervals
+			// are added by getAmountOfLives.
+			if (amountOfIntervalsPassed + livesLeft >= MAX_LIVES)
+				livesLeft = MAX_LIVES;
+
+			//Update PlayerPrefs
+			PlayerPrefs.SetInt("lifeleft",getAmountOfLives());
+		}
+	}
+	[ContextMenu("Lose Life")]
+	void lostLife() {
+		Debug.Log (livesLeft);
+		// Loses a life from the stored count, not from the refilled count.
+		livesLeft -= 1;
+		Debug.Log (livesLeft);
+		// Resets the refill clock, so any partly passed interval is lost.
+		lostLifeTimeStamp = DateTime.Now;
+
+		//Update PlayerPrefs
+		PlayerPrefs.SetString("lifelosttime", DateTime.Now.ToBinary ().ToString ());
+		PlayerPrefs.SetInt("lifeleft",getAmountOfLives());
+
+
+		restorelostlife ();
+	}
+		
+	public void decreaseLifebar() {
+		lostLife ();
+	}
+
+	public int getAmountOfLives() {
+		return Mathf.Min(livesLeft + amountOfIntervalsPassed, MAX_LIVES);
+	}
+
+}
