@@ -25,9 +25,9 @@ public class LIfebar : MonoBehaviour {
 	}
 		
 	void restorelostlife() {
-		// Expects a DateTime binary saved by lostLife; a missing or non-numeric value makes
-		// Convert throw.
-		Int64 lostTime = Convert.ToInt64(PlayerPrefs.GetString ("lifelosttime"));
+		// Expects a DateTime binary saved by lostLife; a missing value reads as 0, the earliest
+		// time, so the lives fill up.
+		Int64 lostTime = Convert.ToInt64(PlayerPrefs.GetString ("lifelosttime", "0"));
 		lostLifeTimeStamp = DateTime.FromBinary(lostTime);
 	}
 

@@ -135,7 +135,7 @@ public class Manager : MonoBehaviour {
 		}
 		level=PlayerPrefs.GetInt("selectedlevel");
 
-		music=PlayerPrefs.GetInt("music");
+		music=PlayerPrefs.GetInt("sound");
 
 		// Only a stored 1 plays music; 0, including a missing key, stops it.
 		if(music==1)

@@ -22,6 +22,7 @@ public class WanderMale : MonoBehaviour {
 		heading = Random.Range(0, 360);
 		transform.eulerAngles = new Vector3(0, heading, 0);
 		GetComponent<Animation>().Play ("walk");
+		go = true;
 		StartCoroutine(NewHeading());
 	}
 
