@@ -122,7 +122,7 @@ public class LevelTests : Play
 		Assert.Contains("explosion(Clone): at (-1, 2, 2)", exploded);
 		Assert.Contains("boom(Clone): at (0, 3, 2)", exploded);
 		Assert.Null(GameObject.Find("bombbody"));
-		Assert.Contains("score: text \"\"", Run("wait 0.9", "show"));
+		Assert.Contains("\nscore: text \"\"", Run("wait 0.9", "show"));
 		Assert.Contains("scoreAdd: text \"+12\"", Run("wait 0.1", "show"));
 		Assert.Equal(12, objectCollide.score);
 		Assert.Equal(2, objectCollide.countpostbox);
