@@ -284,7 +284,7 @@ public static class Program
 		manager.star3 = Art("star3");
 
 		var hitter = Make<objectCollide>("player");
-		hitter.tag = "Player";
+		hitter.gameObject.tag = "Player";
 		hitter.gameObject.AddComponent<Collider>();
 		hitter.sparks = Effect("sparks");
 		hitter.leaves = Effect("leaves");

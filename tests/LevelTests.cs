@@ -209,7 +209,7 @@ public class LevelTests : Play
 		Assert.Equal(5, PlayerPrefs.GetInt("lifeleft"));
 		Run("pref mode 1", "load Splash", "load Main", "wait 0.02");
 		Assert.Equal(4, PlayerPrefs.GetInt("lifeleft"));
-		long lost = Convert.ToInt64(PlayerPrefs.GetString("lifelosttime"));
+		long lost = Convert.ToInt64(PlayerPrefs.GetString("lifelosttime", ""));
 		Assert.True(DateTime.Now - DateTime.FromBinary(lost) < TimeSpan.FromMinutes(1));
 	}
 }

@@ -48,12 +48,13 @@ namespace UnityEngine
 		// Opens a scene now: all that DontDestroyOnLoad does not keep goes, then its builder runs.
 		public static void Load(string scene)
 		{
+			Action build = Scenes[scene];
 			foreach (var root in live.Where(g => g.transform.parent is null && !g.kept).ToList()) Destroy(root);
 			request = null;
 			loading = null;
 			Application.loadedLevelName = scene;
 			Console.WriteLine("scene: " + scene);
-			Scenes[scene]();
+			build();
 		}
 
 		public static void Reset()
@@ -250,10 +251,9 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static void DeleteAll() { values.Clear(); }
+		internal static void DeleteAll() { values.Clear(); }
 	}
 
 	public static class Debug
@@ -270,7 +270,11 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			try { client.Send(new HttpRequestMessage(HttpMethod.Get, url)).EnsureSuccessStatusCode(); }
+			try
+			{
+				using (var response = client.Send(new HttpRequestMessage(HttpMethod.Get, url)))
+					response.EnsureSuccessStatusCode();
+			}
 			catch (Exception e) { error = e.Message; }
 		}
 	}
