@@ -77,19 +77,19 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
 			foreach (var b in Behaviours())
-				if (!b.awoken && Runs(b)) { b.awoken = true; Call(b, "Awake", new object[0]); }
+				if (!b.awoken && Runs(b)) { b.awoken = true; Call(b, "Awake"); }
 			var behaviours = Behaviours();
 			foreach (var b in behaviours)
-				if (!b.started && Runs(b)) { b.started = true; Call(b, "Start", new object[0]); }
+				if (!b.started && Runs(b)) { b.started = true; Call(b, "Start"); }
 			foreach (var b in behaviours)
-				if (b.started && Runs(b)) Call(b, "Update", new object[0]);
+				if (b.started && Runs(b)) Call(b, "Update");
 			foreach (var r in routines.ToList())
 			{
 				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
 				else if (r.frame < frame && clock >= r.at - 1e-6) Step(r);
 			}
 			foreach (var b in behaviours)
-				if (b.started && Runs(b)) Call(b, "LateUpdate", new object[0]);
+				if (b.started && Runs(b)) Call(b, "LateUpdate");
 			if (loading != null)
 			{
 				if (loading.progress >= 0.9f && loading.allowSceneActivation) request = loading.scene;
@@ -125,7 +125,7 @@ namespace UnityEngine
 		}
 
 		// Calls a method by name, public or not; an exception is logged and the frame goes on.
-		internal static object Call(object target, string name, object[] args)
+		internal static object Call(object target, string name, params object[] args)
 		{
 			var key = (target.GetType(), name, args.Length);
 			if (!methods.TryGetValue(key, out MethodInfo m))

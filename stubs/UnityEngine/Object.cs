@@ -92,12 +92,12 @@ namespace UnityEngine
 
 		// As in Unity, the routine runs at once up to its first yield.
 		public void StartCoroutine(IEnumerator routine) { Engine.Run(this, routine); }
-		public void StartCoroutine(string methodName) { Engine.Run(this, (IEnumerator)Engine.Call(this, methodName, new object[0])); }
+		public void StartCoroutine(string methodName) { Engine.Run(this, (IEnumerator)Engine.Call(this, methodName)); }
 		public void Invoke(string methodName, float time) { Engine.Run(this, Later(methodName, time)); }
 		IEnumerator Later(string methodName, float time)
 		{
 			yield return new WaitForSeconds(time);
-			Engine.Call(this, methodName, new object[0]);
+			Engine.Call(this, methodName);
 		}
 		public static void print(object message) { Debug.Log(message); }
 	}
