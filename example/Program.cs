@@ -13,6 +13,8 @@ public static class Program
 {
 	const float FrameLength = 0.02f;
 	static readonly List<GameObject> placed = new List<GameObject>();
+	// The buttons that the scenes can lock, by the method that each calls: it tells whether it is locked now.
+	static readonly Dictionary<string, Func<bool>> locks = new Dictionary<string, Func<bool>>();
 
 	public static void Main()
 	{
@@ -93,6 +95,7 @@ public static class Program
 	{
 		var target = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(method, arg == null ? Type.EmptyTypes : new[] { typeof(int) }) != null);
 		if (target == null) { Console.WriteLine("nothing here has " + method); return; }
+		if (locks.TryGetValue(method, out var locked) && locked()) { Console.WriteLine(method + " is locked"); return; }
 		target.gameObject.SendMessage(method, arg);
 		Step();
 	}
@@ -166,6 +169,13 @@ public static class Program
 	}
 	static Texture Art(string name) { return new Texture { name = name }; }
 	static GameObject Overlay(string name) { return Make<Image>(name).gameObject; }
+	// An overlay that lies over a pick and takes its tap while it is shown.
+	static GameObject Cover(string pick, string name)
+	{
+		GameObject overlay = Overlay(name);
+		locks[pick] = () => overlay.activeInHierarchy;
+		return overlay;
+	}
 	static GameObject Prefab(string name) { return Engine.Prefab(new GameObject(name)); }
 
 	static RawImage Picture(string name, string texture)
@@ -199,9 +209,9 @@ public static class Program
 		Masters();
 		var screen = Make<diano>("Main Camera");
 		screen.dadVid1 = Overlay("dadVid1");
-		screen.dadVid2 = Overlay("dadVid2");
-		screen.dadVid3 = Overlay("dadVid3");
-		screen.dadVid4 = Overlay("dadVid4");
+		screen.dadVid2 = Cover("OnTrex2Click", "dadVid2");
+		screen.dadVid3 = Cover("OnRaptor1Click", "dadVid3");
+		screen.dadVid4 = Cover("OnRaptor2Click", "dadVid4");
 		var preview = Make<rotateobject>("preview");
 		preview.maincamera = screen.gameObject.AddComponent<Camera>();
 		preview.gameObject.AddComponent<Animator>();
@@ -228,10 +238,10 @@ public static class Program
 	{
 		Masters();
 		var screen = Make<map>("Main Camera");
-		screen.adVid1 = Overlay("adVid1");
-		screen.adVid2 = Overlay("adVid2");
-		screen.adVid3 = Overlay("adVid3");
-		screen.adVid4 = Overlay("adVid4");
+		screen.adVid1 = Cover("map1Click", "adVid1");
+		screen.adVid2 = Cover("map2Click", "adVid2");
+		screen.adVid3 = Cover("map3Click", "adVid3");
+		screen.adVid4 = Cover("map4Click", "adVid4");
 	}
 
 	static void Levels()
@@ -242,7 +252,8 @@ public static class Program
 		screen.imglvl = new RawImage[10];
 		for (int i = 1; i <= 10; i++)
 		{
-			screen.btnlvl[i - 1] = Make<Button>("button" + i);
+			Button button = screen.btnlvl[i - 1] = Make<Button>("button" + i);
+			locks["level" + i] = () => !button.interactable;
 			screen.imglvl[i - 1] = Picture("lock" + i, "lock");
 			typeof(level).GetField("imgstar" + i).SetValue(screen, Picture("imgstar" + i, "nostar"));
 		}

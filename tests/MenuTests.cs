@@ -34,7 +34,10 @@ public class MenuTests : Play
 		string output = Run("pref sound 1", "load choosediano1");
 		Assert.DoesNotContain("banner hidden", output);
 		Assert.Contains("ad: Top banner hidden\nad: Bottom banner hidden", Run("wait 0.1"));
-		Assert.Contains("sound: play click", Run("click OnRaptor1Click"));
+		Assert.Contains("OnRaptor1Click is locked", Run("click OnRaptor1Click"));
+		Assert.Equal("choosediano1", Application.loadedLevelName);
+		Assert.Contains("scene: choosemode1", Run("click OnTrex1Click"));
+		Assert.Contains("sound: play click", Run("pref dadVid3 111", "load choosediano1", "click OnRaptor1Click"));
 		Assert.Equal(2, PlayerPrefs.GetInt("selectedplayer"));
 		Assert.Equal("choosemode1", Application.loadedLevelName);
 		Run("load choosediano1", "click back");
@@ -59,6 +62,8 @@ public class MenuTests : Play
 		Assert.Equal(111, PlayerPrefs.GetInt("adVid2"));
 		Assert.DoesNotContain("adVid2:", output);
 		Assert.Contains("adVid1:", output);
+		Run("click map2Click");
+		Assert.Equal("Loading", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -100,8 +105,9 @@ public class MenuTests : Play
 		Assert.Contains("adVid1:", shown);
 		Assert.DoesNotContain("adVid3:", shown);
 		Assert.Contains("ad: Top banner hidden\nad: Bottom banner hidden", Run("wait 0.3"));
-		Run("click map4Click");
-		Assert.Equal(3, PlayerPrefs.GetInt("selectedmap"));
+		Assert.Contains("map1Click is locked", Run("click map1Click"));
+		Run("click map3Click");
+		Assert.Equal(2, PlayerPrefs.GetInt("selectedmap"));
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Run("load choosemap1", "click back");
 		Assert.Equal("choosemode1", Application.loadedLevelName);
@@ -128,6 +134,8 @@ public class MenuTests : Play
 		Assert.Contains("imgstar2: texture star2\n", shown);
 		Assert.DoesNotContain("nolife", shown);
 		Assert.Contains("ad: Bottom banner shown", Run("wait 0.5"));
+		Assert.Contains("level4 is locked", Run("click level4"));
+		Assert.Equal("level1", Application.loadedLevelName);
 		Run("click level3");
 		Assert.Equal(3, PlayerPrefs.GetInt("selectedlevel"));
 		Assert.Equal("Loading", Application.loadedLevelName);

@@ -52,7 +52,7 @@ namespace UnityEngine
 			Engine.live.Add(this);
 		}
 		public GameObject gameObject { get { return this; } }
-		internal bool activeInHierarchy { get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 		public T AddComponent<T>() where T : Component, new()
