@@ -76,9 +76,9 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
-			foreach (var b in Behaviours())
+			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
 				if (!b.awoken && Runs(b)) { b.awoken = true; Call(b, "Awake"); }
-			var behaviours = Behaviours();
+			var behaviours = Object.FindObjectsOfType<MonoBehaviour>();
 			foreach (var b in behaviours)
 				if (!b.started && Runs(b)) { b.started = true; Call(b, "Start"); }
 			foreach (var b in behaviours)
@@ -100,10 +100,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		static List<MonoBehaviour> Behaviours()
-		{
-			return live.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-		}
 		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
 		internal static void Run(MonoBehaviour owner, IEnumerator steps)
