@@ -79,13 +79,14 @@ public class BombBlast : MonoBehaviour {
 
 
 		// Because the Tree block has just retagged the object, this block also runs in the same
-		// step, so a tree is pushed twice and gets a second leaves effect then, and again on every
-		// later step.
+		// step, so a tree is pushed twice and gets a second leaves effect then; retagged Finish,
+		// it is only pushed on later steps.
 		if(col.gameObject.tag == "Tree2" && Go == true){
 			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			GameObject le = (GameObject)Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
 			le.transform.position = col.gameObject.transform.position;
 			le.transform.parent = col.gameObject.transform;
+			col.gameObject.tag = "Finish";
 		}
 
 

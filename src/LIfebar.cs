@@ -44,10 +44,16 @@ public class LIfebar : MonoBehaviour {
 				livesLeft = MAX_LIVES;
 			}
 
-			// livesLeft is only set here once the refill reaches the cap; until then the intervals
-			// are added by getAmountOfLives.
+			// Whole intervals move into livesLeft, up to the cap, and the loss time moves on by as
+			// many, so the saved count and time never give the same refill twice.
 			if (amountOfIntervalsPassed + livesLeft >= MAX_LIVES)
 				livesLeft = MAX_LIVES;
+			else if (amountOfIntervalsPassed > 0) {
+				livesLeft += amountOfIntervalsPassed;
+				lostLifeTimeStamp = lostLifeTimeStamp.AddTicks (newLifeInterval.Ticks * amountOfIntervalsPassed);
+				PlayerPrefs.SetString("lifelosttime", lostLifeTimeStamp.ToBinary ().ToString ());
+				amountOfIntervalsPassed = 0;
+			}
 
 			//Update PlayerPrefs
 			PlayerPrefs.SetInt("lifeleft",getAmountOfLives());
@@ -56,8 +62,9 @@ public class LIfebar : MonoBehaviour {
 	[ContextMenu("Lose Life")]
 	void lostLife() {
 		Debug.Log (livesLeft);
-		// Loses a life from the stored count, not from the refilled count.
+		// Loses a life from the count with its refills, which Update has already moved in.
 		livesLeft -= 1;
+		amountOfIntervalsPassed = 0;
 		Debug.Log (livesLeft);
 		// Resets the refill clock, so any partly passed interval is lost.
 		lostLifeTimeStamp = DateTime.Now;

@@ -15,11 +15,11 @@ public class Loader : MonoBehaviour {
 	IEnumerator LevelCouroutine()
 	{
 		ASY = Application.LoadLevelAsync ("Main");
+		ASY.allowSceneActivation = false;
 		while (true) {
 			// Loading pauses at 0.9 while activation is held back, so dividing by 0.9 fills the
 			// bar; 0.45 shows half.
 			LevelSCR.fillAmount = ASY.progress / 0.9f;
-			ASY.allowSceneActivation = false;
 			if(ASY.progress >= 0.9f)
 			{
 				StartCoroutine(CallScene());

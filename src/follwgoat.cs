@@ -27,22 +27,20 @@ public class follwgoat : MonoBehaviour {
 	void Update ()
 	{
 		if (hitCheck) {
-			// Sets the target's height to this object's own height, so LookAt turns only around
-			// the vertical axis.
+			// Looks at the target's place at this object's own height, so LookAt turns only around
+			// the vertical axis and the target itself is left where it is.
 			Vector3 pos = hittarget.position;
 			pos.y = transform.position.y;
-			hittarget.position = pos;
-			transform.LookAt (hittarget);
+			transform.LookAt (pos);
 			anim.SetInteger ("run", 1);
 		} else if (animcheck) {
 			float step = speed * Time.deltaTime;
 			Vector3 pos = target.position;
 			pos.y = transform.position.y;
-			target.position = pos;
-			transform.LookAt(target);
+			transform.LookAt(pos);
 			anim.SetInteger ("run", 1);
 			// Move our position a step closer to the target.
-			transform.position = Vector3.MoveTowards(transform.position, target.position, step);
+			transform.position = Vector3.MoveTowards(transform.position, pos, step);
 		}else{
 			anim.SetInteger ("run", 0);
 		}

@@ -26,8 +26,6 @@ public class rotateobject : MonoBehaviour
 		// there do not rotate.
 		Rect myRect = new Rect(Screen.width -200,Screen.height - 200, 200, 200);
 		Rect myRect1 = new Rect(0, Screen.height - 500, 500, 500);
-		Event e = Event.current;
-		Event e1 = Event.current;
 		// On screens under 720 pixels tall the zones shrink to fit the smaller layout.
 		if (Screen.height >= 720) {
 			myRect = new Rect (Screen.width - 200, Screen.height - 200, 200, 200);
@@ -38,7 +36,10 @@ public class rotateobject : MonoBehaviour
 		}
 		if (Input.touchCount > 0)//if have one Touch
 		{
-			if(Input.GetTouch(0).phase == TouchPhase.Moved && !myRect.Contains(e.mousePosition) && !myRect1.Contains(e1.mousePosition))//when this touch has moved
+			// The zones are measured from the top, as GUI positions are; a touch is measured from
+			// the bottom.
+			Vector2 e = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+			if(Input.GetTouch(0).phase == TouchPhase.Moved && !myRect.Contains(e) && !myRect1.Contains(e))//when this touch has moved
 			{
 				Touch touch0 = Input.GetTouch(0);
 				Vector2 posVelocity0 = Input.GetTouch(0).deltaPosition;

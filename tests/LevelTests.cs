@@ -138,12 +138,14 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void TreesInTheBlastTurnToTree2()
+	public void TreesInTheBlastScoreOnceAndStopLeafing()
 	{
 		Run("pref mode 1", "load Splash", "load Main", "click OnbombClick", "place Tree", "wait 6");
 		Assert.Equal(3, objectCollide.score);
 		Assert.Equal(1, objectCollide.countTree);
-		Assert.NotNull(GameObject.FindWithTag("Tree2"));
+		Assert.NotNull(GameObject.FindWithTag("Finish"));
+		Run("wait 1");
+		Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<DestroyParticle>().Length);
 	}
 
 	[Fact]
@@ -199,6 +201,12 @@ public class LevelTests : Play
 		PlayerPrefs.SetString("lifelosttime", DateTime.Now.AddMinutes(-7).ToBinary().ToString());
 		Run("load Splash");
 		Assert.Equal(expected, PlayerPrefs.GetInt("lifeleft"));
+		// A restart gives no refill twice, and a loss keeps the refilled lives.
+		UnityEngine.Object.Destroy(GameObject.Find("soundMaster"));
+		Run("load Splash");
+		Assert.Equal(expected, PlayerPrefs.GetInt("lifeleft"));
+		Run("pref mode 1", "load Main");
+		Assert.Equal(expected - 1, PlayerPrefs.GetInt("lifeleft"));
 	}
 
 	[Fact]

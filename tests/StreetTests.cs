@@ -51,8 +51,11 @@ public class StreetTests : Play
 	public void FollowerRunsUntilWithinFiveUnits()
 	{
 		Assert.Contains("goat: run 0, at (0, 0, 0)", Run("pref mode 1", "load Splash", "load Main", "show"));
+		Transform target = GameObject.Find("goattarget").transform;
+		target.position = new Vector3(0, 1, 12);
 		Assert.Contains("goat: run 1", Run("wait 1.5", "show"));
 		Assert.Contains("goat: run 0, at (0, 0, 8)", Run("wait 4", "show"));
+		Assert.Equal(1, target.position.y);
 	}
 
 	[Fact]

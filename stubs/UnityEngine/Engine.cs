@@ -27,14 +27,11 @@ namespace UnityEngine
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		// The touches of the frames to come; the GUI event's position is the first one's, measured
-		// from the top as Unity does.
+		// The touches of the frames to come.
 		public static void SetTouches(params Touch[] frameTouches)
 		{
 			touches.Clear();
 			touches.AddRange(frameTouches);
-			if (frameTouches.Length > 0)
-				Event.current.mousePosition = new Vector2(frameTouches[0].position.x, Screen.height - frameTouches[0].position.y);
 		}
 
 		// A prefab is not live: Find does not see it and its scripts run only in its clones.
@@ -233,12 +230,6 @@ namespace UnityEngine
 		public TouchPhase phase;
 		public Vector2 position;
 		public Vector2 deltaPosition;
-	}
-
-	public class Event
-	{
-		public static Event current = new Event();
-		public Vector2 mousePosition;
 	}
 
 	// Kept in memory for the life of the process.

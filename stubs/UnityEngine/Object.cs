@@ -141,9 +141,10 @@ namespace UnityEngine
 		}
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
-		public void LookAt(Transform target)
+		public void LookAt(Transform target) { LookAt(target.position); }
+		public void LookAt(Vector3 worldPosition)
 		{
-			Vector3 d = target.position - position;
+			Vector3 d = worldPosition - position;
 			float flat = (float)System.Math.Sqrt(d.x * d.x + d.z * d.z);
 			rotation = Quaternion.Euler((float)(-System.Math.Atan2(d.y, flat) * Quaternion.Deg), (float)(System.Math.Atan2(d.x, d.z) * Quaternion.Deg), 0);
 		}
