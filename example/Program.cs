@@ -77,18 +77,18 @@ public static class Program
 	}
 
 	// A frame; every live bomb's trigger holds the placed objects.
-	static bool Frame()
+	static bool Frame(Action input = null)
 	{
 		placed.RemoveAll(p => !p);
 		foreach (var bomb in Object.FindObjectsOfType<BombBlast>())
 			foreach (var p in placed) bomb.gameObject.SendMessage("OnTriggerStay", p.GetComponent<Collider>());
-		return Engine.Frame(FrameLength);
+		return Engine.Frame(FrameLength, input);
 	}
 
 	// The frame of a player's action, and one more when it loads a scene, so that the scene starts.
-	static void Step()
+	static void Step(Action input = null)
 	{
-		if (Frame()) Frame();
+		if (Frame(input)) Frame();
 	}
 
 	static void Click(string method, object arg)
@@ -96,8 +96,7 @@ public static class Program
 		var target = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(method, arg == null ? Type.EmptyTypes : new[] { typeof(int) }) != null);
 		if (target == null) { Console.WriteLine("nothing here has " + method); return; }
 		if (locks.TryGetValue(method, out var locked) && locked()) { Console.WriteLine(method + " is locked"); return; }
-		target.gameObject.SendMessage(method, arg);
-		Step();
+		Step(() => target.gameObject.SendMessage(method, arg));
 	}
 
 	static Touch Finger(float dx, float dy, float x, float y)

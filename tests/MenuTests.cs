@@ -57,7 +57,7 @@ public class MenuTests : Play
 	[Fact]
 	public void AdUnlocksAMapOnline()
 	{
-		string output = Online("pref mode 1", "load choosemap1", "click onVidClick 2", "show");
+		string output = Online("pref mode 1", "load choosemap1", "click onVidClick 2", "wait 0.02", "show");
 		Assert.Contains("ad: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown", output);
 		Assert.Equal(111, PlayerPrefs.GetInt("adVid2"));
 		Assert.DoesNotContain("adVid2:", output);
@@ -69,7 +69,7 @@ public class MenuTests : Play
 	[Fact]
 	public void AdUnlocksADinosaurOnline()
 	{
-		string output = Online("load choosediano1", "click onVidClick 4", "show");
+		string output = Online("load choosediano1", "click onVidClick 4", "wait 0.02", "show");
 		Assert.Equal(111, PlayerPrefs.GetInt("dadVid4"));
 		Assert.DoesNotContain("dadVid4:", output);
 		Assert.Contains("dadVid3:", output);
@@ -78,7 +78,7 @@ public class MenuTests : Play
 	[Fact]
 	public void OfflineNothingIsUnlocked()
 	{
-		string output = Run("pref mode 1", "load choosemap1", "click onVidClick 1", "show");
+		string output = Run("pref mode 1", "load choosemap1", "click onVidClick 1", "wait 0.02", "show");
 		Assert.DoesNotContain("interstitial", output);
 		Assert.Equal(0, PlayerPrefs.GetInt("adVid1"));
 		Assert.Contains("adVid1:", output);

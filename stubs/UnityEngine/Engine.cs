@@ -66,13 +66,15 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 		}
 
-		// One frame: Awake, Start, Update, coroutines and invokes, LateUpdate, then a requested
-		// scene load. Returns whether a scene was loaded.
-		public static bool Frame(float seconds)
+		// One frame: the player's input, Awake, Start, Update, coroutines and invokes, LateUpdate,
+		// then a requested scene load. Returns whether a scene was loaded. As in Unity, the input
+		// comes after the frame's time step is set, so a change of timeScale counts from the next.
+		public static bool Frame(float seconds, Action input = null)
 		{
 			frame++;
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
+			input?.Invoke();
 			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>())
 				if (!b.awoken && Runs(b)) { b.awoken = true; Call(b, "Awake"); }
 			var behaviours = Object.FindObjectsOfType<MonoBehaviour>();
