@@ -326,6 +326,7 @@ public static class Program
 		Make<CNJoystick>("CNJoystick");
 		var follow = Make<smoothcameracshar>("Main Camera");
 		follow.gameObject.AddComponent<Camera>();
+		follow.transform.position = new Vector3(0, 5, -10);
 		follow.points = manager.player.Select(p => p.transform).ToArray();
 
 		var timer = Make<Timer>("Timer");

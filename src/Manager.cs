@@ -132,6 +132,7 @@ public class Manager : MonoBehaviour {
 			PlayerPrefs.SetInt("fool",1);
 			Application.LoadLevel("Splash");
 			Application.LoadLevel("level1");
+			return;
 		}
 		level=PlayerPrefs.GetInt("selectedlevel");
 

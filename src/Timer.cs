@@ -72,8 +72,8 @@ public class Timer: MonoBehaviour {
 			{
 				gameovr.enabled = true;
 			}
-			// Freezes the game behind the end screen; the restart, menu and play buttons set it
-			// back to 1.
+			// Freezes the game behind the end screen; the restart, menu, next and play buttons set
+			// it back to 1.
 			Time.timeScale = 0;
 		}
 		temp.text =  minsDisplay+":" + secsDisplay;
@@ -116,7 +116,8 @@ public class Timer: MonoBehaviour {
 		Time.timeScale = 1;
 		pause.enabled = false;
 		gameovr.enabled = false;
-		Invoke ("AD_IShow", 1.2f);
+		// Invoked on the ad controller, which outlives this scene.
+		GameObject.Find ("addMaster").GetComponent<GoogleMobileAdsDemoScript> ().Invoke ("showI", 1.2f);
 		Application.LoadLevel ("Splash");
 
 	}
@@ -130,9 +131,10 @@ public class Timer: MonoBehaviour {
 	public void OnNextClick()
 	{
 	
+			Time.timeScale = 1;
 			Application.LoadLevel ("Splash");
 			Application.LoadLevel ("level1");
-			Invoke ("AD_IShow", 1.2f);
+			GameObject.Find ("addMaster").GetComponent<GoogleMobileAdsDemoScript> ().Invoke ("showI", 1.2f);
 	
 
 	}

@@ -110,8 +110,8 @@ public class objectCollide : MonoBehaviour {
 			show_score.text = "0" + score.ToString();
 			countTree++;
 		}
-		// Runs in the same call as a first tree hit, so that hit spawns leaves twice.
-		if(col.gameObject.tag == "Tree2")
+		// Later hits on a tree spawn leaves again.
+		else if(col.gameObject.tag == "Tree2")
 		{
 			ContactPoint contact = col.contacts [0];
 			GameObject temp = Instantiate(leaves, contact.point, Quaternion.identity);

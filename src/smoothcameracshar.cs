@@ -70,7 +70,7 @@ public class smoothcameracshar : MonoBehaviour {
 		transform.position -= currentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		transform.position = new Vector3(transform.position.x,wantedHeight,transform.position.z);
+		transform.position = new Vector3(transform.position.x,currentHeight,transform.position.z);
 		
 		// Always look at the target
 		transform.LookAt (target);

@@ -10,8 +10,8 @@ public class StreetTests : Play
 	{
 		Assert.Contains("Main Camera: at (0, 5, -10) angle (26.57, 0, 0)", Run("pref mode 1", "pref selectedplayer 3", "load Splash", "load Main", "show"));
 		Assert.Contains("Main Camera: at (0, 5, -5)", Run("drag 0 250", "show"));
-		Assert.Matches(@"Main Camera: at \([-\d.]+, 7, ", Run("click OnCamClick", "show"));
-		Assert.Matches(@"Main Camera: at \([-\d.]+, 2, ", Run("click OnCamClick", "show"));
+		Assert.Matches(@"Main Camera: at \([-\d.]+, 7, ", Run("click OnCamClick", "wait 4", "show"));
+		Assert.Matches(@"Main Camera: at \([-\d.]+, 2, ", Run("click OnCamClick", "wait 4", "show"));
 		Assert.Contains("Main Camera: at (0, 5, -5)", Run("click OnCamClick", "wait 4", "show"));
 	}
 
