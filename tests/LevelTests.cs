@@ -201,7 +201,7 @@ public class LevelTests : Play
 		PlayerPrefs.SetString("lifelosttime", DateTime.Now.AddMinutes(-7).ToBinary().ToString());
 		Run("load Splash");
 		Assert.Equal(expected, PlayerPrefs.GetInt("lifeleft"));
-		// A restart gives no refill twice, and a loss keeps the refilled lives.
+		// A new life bar, as after a restart, gives no refill twice, and a loss keeps the refills.
 		UnityEngine.Object.Destroy(GameObject.Find("soundMaster"));
 		Run("load Splash");
 		Assert.Equal(expected, PlayerPrefs.GetInt("lifeleft"));
