@@ -117,7 +117,7 @@ public class Timer: MonoBehaviour {
 		pause.enabled = false;
 		gameovr.enabled = false;
 		// Invoked on the ad controller, which outlives this scene.
-		GameObject.Find ("addMaster").GetComponent<GoogleMobileAdsDemoScript> ().Invoke ("showI", 1.2f);
+		GoogleMobileAdsDemoScript.Instance.Invoke ("showI", 1.2f);
 		Application.LoadLevel ("Splash");
 
 	}
@@ -134,7 +134,7 @@ public class Timer: MonoBehaviour {
 			Time.timeScale = 1;
 			Application.LoadLevel ("Splash");
 			Application.LoadLevel ("level1");
-			GameObject.Find ("addMaster").GetComponent<GoogleMobileAdsDemoScript> ().Invoke ("showI", 1.2f);
+			GoogleMobileAdsDemoScript.Instance.Invoke ("showI", 1.2f);
 	
 
 	}
