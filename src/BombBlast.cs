@@ -66,11 +66,11 @@ public class BombBlast : MonoBehaviour {
 		// First hit on a tree gives it a body, three points and leaves, then retags it Tree2.
 		if (col.gameObject.tag == "Tree" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 20;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 20;
 			score = score + 3;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
-			GameObject le = (GameObject)Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
+			GameObject le = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
 			le.transform.position = col.gameObject.transform.position;
 			le.transform.parent = col.gameObject.transform;
 			col.gameObject.tag = "Tree2";
@@ -82,8 +82,8 @@ public class BombBlast : MonoBehaviour {
 		// step, so a tree is pushed twice and gets a second leaves effect then; retagged Finish,
 		// it is only pushed on later steps.
 		if(col.gameObject.tag == "Tree2" && Go == true){
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
-			GameObject le = (GameObject)Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			GameObject le = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
 			le.transform.position = col.gameObject.transform.position;
 			le.transform.parent = col.gameObject.transform;
 			col.gameObject.tag = "Finish";
@@ -96,9 +96,9 @@ public class BombBlast : MonoBehaviour {
 		if (col.gameObject.tag == "streetLight" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 10;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 10;
 			score = score + 4;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countstreetLight++;
 		}
@@ -108,9 +108,9 @@ public class BombBlast : MonoBehaviour {
 		if (col.gameObject.tag == "postbox" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody>().mass = 10;
+			col.gameObject.GetComponent<Rigidbody>().mass = 10;
 			score = score + 6;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countpostbox++;
 		}
@@ -118,11 +118,11 @@ public class BombBlast : MonoBehaviour {
 
 		if (col.gameObject.tag == "waterpoint" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 6;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 6;
 			score = score + 5;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
-			GameObject ee = (GameObject)Instantiate (water, col.gameObject.transform.position, Quaternion.identity);
+			GameObject ee = Instantiate (water, col.gameObject.transform.position, Quaternion.identity);
 			ee.transform.position = col.gameObject.transform.position;
 
 			col.gameObject.tag = "Finish";
@@ -134,9 +134,9 @@ public class BombBlast : MonoBehaviour {
 		// Buckets add one point but no tally is kept for them.
 		if (col.gameObject.tag == "Buckets" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 4;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 4;
 			score = score + 1;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 
 		}
@@ -144,18 +144,18 @@ public class BombBlast : MonoBehaviour {
 
 		if (col.gameObject.tag == "Wall" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 10;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 10;
 			score = score + 1;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countWall++;
 		}
 
 		if (col.gameObject.tag == "pipe" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 10;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 10;
 			score = score + 1;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countpipe++;
 		}
@@ -163,9 +163,9 @@ public class BombBlast : MonoBehaviour {
 
 		if (col.gameObject.tag == "fance" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 8;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 8;
 			score = score + 2;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countfance++;
 		}
@@ -174,9 +174,9 @@ public class BombBlast : MonoBehaviour {
 
 		if (col.gameObject.tag == "fanceM" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 8;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 8;
 			score = score + 2;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countfanceM++;
 		}
@@ -184,17 +184,17 @@ public class BombBlast : MonoBehaviour {
 
 		if (col.gameObject.tag == "Tanker" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 30;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 30;
 			score = score + 5;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.counttanker++;
 		}
 		if (col.gameObject.tag == "entrygate" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 30;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 30;
 			score = score + 7;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countentrygate++;
 		}
@@ -202,11 +202,11 @@ public class BombBlast : MonoBehaviour {
 		// Adds ten points and a blast effect parented to the object so it moves with it.
 		if (col.gameObject.tag == "blaster" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 30;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().mass = 30;
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
 
-			GameObject ll = (GameObject)Instantiate (blast, col.gameObject.transform.position, Quaternion.identity);
+			GameObject ll = Instantiate (blast, col.gameObject.transform.position, Quaternion.identity);
 			ll.transform.parent = col.gameObject.transform;
 
 			col.gameObject.tag = "Finish";
@@ -216,19 +216,19 @@ public class BombBlast : MonoBehaviour {
 
 		if (col.gameObject.tag == "busstop" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 15;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 15;
 			score = score + 9;
 			// Uses a radius of 3000 where the other objects use 1000.
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 3000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 3000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countbusstop++;
 		}
 
 		if (col.gameObject.tag == "umbrella" && Go == true) {
 			col.gameObject.AddComponent<Rigidbody> ();
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().mass = 4;
+			col.gameObject.GetComponent<Rigidbody> ().mass = 4;
 			score = score + 8;
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			col.gameObject.tag = "Finish";
 			objectCollide.countumbrella++;
 		}
@@ -237,7 +237,7 @@ public class BombBlast : MonoBehaviour {
 		// to have a Rigidbody from their first hit.
 		if (col.gameObject.tag == "Finish" && Go == true) {
 
-			col.gameObject.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
+			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
 		}
 	}

@@ -62,7 +62,7 @@ public class Manager : MonoBehaviour {
 		// accessing the chosen player from stored playerprefs
 		selectedPlayer=PlayerPrefs.GetInt("selectedplayer");
 
-		GameObject joystick=GameObject.Find("CNJoystick");;
+		GameObject joystick=GameObject.Find("CNJoystick");
 		CNJoystick cj=joystick.GetComponent<CNJoystick>();
 		// The joystick drives whichever body and animator sit at this index, even though Start
 		// later deactivates the others.
@@ -1563,16 +1563,16 @@ public class Manager : MonoBehaviour {
 	{
 
 		yield return new WaitForSeconds(30);
-		GameObject temp=(GameObject) Instantiate(p1,bombpoint.transform.position,Quaternion.identity);
+		GameObject temp=Instantiate(p1,bombpoint.transform.position,Quaternion.identity);
 		temp.transform.parent=bombpoint;
 		yield return new WaitForSeconds(40);
-		GameObject temp1=(GameObject) Instantiate(p2,bombpoint.transform.position,Quaternion.identity);
+		GameObject temp1=Instantiate(p2,bombpoint.transform.position,Quaternion.identity);
 		temp1.transform.parent=bombpoint;
 		yield return new WaitForSeconds(40);
-		GameObject temp2=(GameObject) Instantiate(p3,bombpoint.transform.position,Quaternion.identity);
+		GameObject temp2=Instantiate(p3,bombpoint.transform.position,Quaternion.identity);
 		temp2.transform.parent=bombpoint;
 		yield return new WaitForSeconds(40);
-		GameObject temp3=(GameObject) Instantiate(p4,bombpoint.transform.position,Quaternion.identity);
+		GameObject temp3=Instantiate(p4,bombpoint.transform.position,Quaternion.identity);
 		temp3.transform.parent=bombpoint;
 	}
 
@@ -1603,7 +1603,7 @@ public class Manager : MonoBehaviour {
 	IEnumerator bombParticleEffect()
 	{
 		yield return new WaitForSeconds(5);
-		GameObject temp=(GameObject) Instantiate(boom,bombpoint.transform.position,Quaternion.identity);
+		GameObject temp=Instantiate(boom,bombpoint.transform.position,Quaternion.identity);
 		temp.transform.parent=bombpoint;
 	}
 

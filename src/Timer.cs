@@ -67,7 +67,7 @@ public class Timer: MonoBehaviour {
 			if(win)
 			{
 				youwin.enabled = true;
-				final_score.text = string.Empty + objectCollide.score.ToString();
+				final_score.text = objectCollide.score.ToString();
 			}else
 			{
 				gameovr.enabled = true;
