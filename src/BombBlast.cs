@@ -48,13 +48,13 @@ public class BombBlast : MonoBehaviour {
 	IEnumerator calculateScore(){
 		yield return new WaitForSeconds (6f);
 		// Needs an object tagged Player that carries objectCollide, otherwise this throws.
-		GameObject gg = GameObject.FindWithTag ("Player");
-		objectCollide oo = gg.GetComponent<objectCollide>();
-		oo.scoreAdded.text = "+" +  score.ToString ();
+		GameObject player = GameObject.FindWithTag ("Player");
+		objectCollide playerCollide = player.GetComponent<objectCollide>();
+		playerCollide.scoreAdded.text = "+" +  score.ToString ();
 		// The shared total grows once per bomb, so each bomb adds only its own score.
 		objectCollide.score += score;
-		oo.Local_score.text = "0" + objectCollide.score.ToString ();
-		oo.show_score.text = "0" + objectCollide.score.ToString ();
+		playerCollide.Local_score.text = "0" + objectCollide.score.ToString ();
+		playerCollide.show_score.text = "0" + objectCollide.score.ToString ();
 	}
 
 
@@ -70,9 +70,9 @@ public class BombBlast : MonoBehaviour {
 			score = score + 3;
 			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
-			GameObject le = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
-			le.transform.position = col.gameObject.transform.position;
-			le.transform.parent = col.gameObject.transform;
+			GameObject leavesEffect = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
+			leavesEffect.transform.position = col.gameObject.transform.position;
+			leavesEffect.transform.parent = col.gameObject.transform;
 			col.gameObject.tag = "Tree2";
 			objectCollide.countTree++;
 		}
@@ -83,9 +83,9 @@ public class BombBlast : MonoBehaviour {
 		// it is only pushed on later steps.
 		if(col.gameObject.tag == "Tree2" && Go == true){
 			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
-			GameObject le = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
-			le.transform.position = col.gameObject.transform.position;
-			le.transform.parent = col.gameObject.transform;
+			GameObject leavesEffect = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
+			leavesEffect.transform.position = col.gameObject.transform.position;
+			leavesEffect.transform.parent = col.gameObject.transform;
 			col.gameObject.tag = "Finish";
 		}
 
@@ -122,8 +122,8 @@ public class BombBlast : MonoBehaviour {
 			score = score + 5;
 			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
-			GameObject ee = Instantiate (water, col.gameObject.transform.position, Quaternion.identity);
-			ee.transform.position = col.gameObject.transform.position;
+			GameObject waterEffect = Instantiate (water, col.gameObject.transform.position, Quaternion.identity);
+			waterEffect.transform.position = col.gameObject.transform.position;
 
 			col.gameObject.tag = "Finish";
 			objectCollide.countwaterpoint++;
@@ -206,8 +206,8 @@ public class BombBlast : MonoBehaviour {
 			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 
 
-			GameObject ll = Instantiate (blast, col.gameObject.transform.position, Quaternion.identity);
-			ll.transform.parent = col.gameObject.transform;
+			GameObject blastEffect = Instantiate (blast, col.gameObject.transform.position, Quaternion.identity);
+			blastEffect.transform.parent = col.gameObject.transform;
 
 			col.gameObject.tag = "Finish";
 			score = score + 10;

@@ -237,47 +237,47 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		// Clicked values 1 to 4 are rewritten to 11 to 44 before calling the map screen. This
 		// marks the close as handled, so a repeat closing event does nothing. Values of 5 or more
 		// are skipped.
-		int tempals = PlayerPrefs.GetInt ("Clicked");
-		if (tempals < 5) {
-			GameObject forals = GameObject.Find ("Main Camera");
+		int clicked = PlayerPrefs.GetInt ("Clicked");
+		if (clicked < 5) {
+			GameObject mainCamera = GameObject.Find ("Main Camera");
 			// A scene without an object named "Main Camera" skips the callback entirely.
-			if (forals){
-				map mapals = forals.GetComponent<map> ();
-				if(tempals == 1){
+			if (mainCamera){
+				map mapScreen = mainCamera.GetComponent<map> ();
+				if(clicked == 1){
 					PlayerPrefs.SetInt ("Clicked", 11);
-					mapals.checkAdClosed();
+					mapScreen.checkAdClosed();
 				}
-				else if(tempals == 2){
+				else if(clicked == 2){
 					PlayerPrefs.SetInt ("Clicked", 22);
-					mapals.checkAdClosed();
+					mapScreen.checkAdClosed();
 				}
-				else if(tempals == 3){
+				else if(clicked == 3){
 					PlayerPrefs.SetInt ("Clicked", 33);
-					mapals.checkAdClosed();
+					mapScreen.checkAdClosed();
 				}
-				else if(tempals ==4){
+				else if(clicked ==4){
 					PlayerPrefs.SetInt ("Clicked", 44);
-					mapals.checkAdClosed();
+					mapScreen.checkAdClosed();
 				}
 			}
 		}
 		// For dClicked only 2, 3 and 4 are handled, and a value of 1 is left unchanged.
-		int tempal = PlayerPrefs.GetInt ("dClicked");
-		if (tempal < 5) {
-			GameObject forno = GameObject.Find ("Main Camera");
-			if (forno){
-				diano mapn = forno.GetComponent<diano> ();
-				if(tempal == 2){
+		int dClicked = PlayerPrefs.GetInt ("dClicked");
+		if (dClicked < 5) {
+			GameObject mainCamera = GameObject.Find ("Main Camera");
+			if (mainCamera){
+				diano dinoScreen = mainCamera.GetComponent<diano> ();
+				if(dClicked == 2){
 					PlayerPrefs.SetInt ("dClicked", 22);
-					mapn.checkAdClosed();
+					dinoScreen.checkAdClosed();
 				}
-				else if(tempal == 3){
+				else if(dClicked == 3){
 					PlayerPrefs.SetInt ("dClicked", 33);
-					mapn.checkAdClosed();
+					dinoScreen.checkAdClosed();
 				}
-				else if(tempal == 4){
+				else if(dClicked == 4){
 					PlayerPrefs.SetInt ("dClicked", 44);
-					mapn.checkAdClosed();
+					dinoScreen.checkAdClosed();
 				}
 			}
 		}

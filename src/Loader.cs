@@ -9,10 +9,10 @@ public class Loader : MonoBehaviour {
 
 	void Start()
 	{
-		StartCoroutine (LevelCouroutine ());
+		StartCoroutine (LevelCoroutine ());
 	}
 
-	IEnumerator LevelCouroutine()
+	IEnumerator LevelCoroutine()
 	{
 		ASY = Application.LoadLevelAsync ("Main");
 		ASY.allowSceneActivation = false;

@@ -118,12 +118,12 @@ public class Manager : MonoBehaviour {
 		soundMaster.transform.position=mainCamera.transform.position;
 		soundMaster.transform.parent=mainCamera.transform;
 		// checking for remaining lifes 
-		LIfebar script=soundMaster.GetComponent<LIfebar>();
+		LIfebar lifebar=soundMaster.GetComponent<LIfebar>();
 		// Each time a level starts with lives left, one life is used up.
-		int i1=script.getAmountOfLives();
-		if(i1>0)
+		int livesLeft=lifebar.getAmountOfLives();
+		if(livesLeft>0)
 		{ 
-			script.decreaseLifebar(); 
+			lifebar.decreaseLifebar(); 
 		}
 		else  // if no life left it will start from first level
 		{

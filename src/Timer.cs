@@ -93,8 +93,8 @@ public class Timer: MonoBehaviour {
 	void AD_IShow()
 	{
 		// Needs an object named "addMaster" with the ads component in the scene.
-		GameObject forSound = GameObject.Find ("addMaster");
-		GoogleMobileAdsDemoScript demo = forSound.GetComponent<GoogleMobileAdsDemoScript> ();
+		GameObject adMaster = GameObject.Find ("addMaster");
+		GoogleMobileAdsDemoScript demo = adMaster.GetComponent<GoogleMobileAdsDemoScript> ();
 		demo.showI ();
 	}
 	public void OnPlayClick()

@@ -26,13 +26,13 @@ public class level : MonoBehaviour {
 	public Texture star3;
 	public Text nolife;
 	public Text life;
-	private int temp;
+	private int livesLeft;
 
 	void Start () {
 		sound = PlayerPrefs.GetInt ("sound");
 		// A missing lifeleft key reads as 0 and shows "Lifes left : 0".
-		temp = PlayerPrefs.GetInt ("lifeleft");
-		life.text = " Lifes left : " + temp.ToString();
+		livesLeft = PlayerPrefs.GetInt ("lifeleft");
+		life.text = " Lifes left : " + livesLeft.ToString();
 		// fool is raised elsewhere when lives run out. It is shown once and then reset to 0, so
 		// reopening this scene hides the message.
 		int fool = PlayerPrefs.GetInt ("fool");
@@ -433,8 +433,8 @@ public class level : MonoBehaviour {
 	/// </summary>
 	IEnumerator addCall(){
 		yield return new WaitForSeconds (.5f);
-		GameObject forSound = GameObject.Find ("addMaster");
-		GoogleMobileAdsDemoScript demo = forSound.GetComponent<GoogleMobileAdsDemoScript> ();
+		GameObject adMaster = GameObject.Find ("addMaster");
+		GoogleMobileAdsDemoScript demo = adMaster.GetComponent<GoogleMobileAdsDemoScript> ();
 		demo.HideBannerAds1 ();
 		demo.showB ();
 	}

@@ -16,8 +16,8 @@ public class mode : MonoBehaviour {
 		// The half-second wait gives the persistent ad object time to exist before it is looked up
 		// by name.
 		yield return new WaitForSeconds (.5f);
-		GameObject forSound = GameObject.Find ("addMaster");
-		GoogleMobileAdsDemoScript demo = forSound.GetComponent<GoogleMobileAdsDemoScript> ();
+		GameObject adMaster = GameObject.Find ("addMaster");
+		GoogleMobileAdsDemoScript demo = adMaster.GetComponent<GoogleMobileAdsDemoScript> ();
 		demo.showB ();
 	}
 	void Update () {

@@ -36,8 +36,8 @@ public class smoothcameracshar : MonoBehaviour {
 	IEnumerator addCall()
 	{
 		yield return new WaitForSeconds (0.5f);
-		GameObject forSound = GameObject.Find ("addMaster");
-		GoogleMobileAdsDemoScript demo = forSound.GetComponent<GoogleMobileAdsDemoScript> ();
+		GameObject adMaster = GameObject.Find ("addMaster");
+		GoogleMobileAdsDemoScript demo = adMaster.GetComponent<GoogleMobileAdsDemoScript> ();
 		demo.HideBannerAds1 ();
 		demo.HideBannerAds ();
 	}
