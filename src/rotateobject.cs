@@ -24,24 +24,23 @@ public class rotateobject : MonoBehaviour
 		
 		// Two corner zones, lower left and lower right, where the on-screen controls sit; touches
 		// there do not rotate.
-		Rect myRect = new Rect(Screen.width -200,Screen.height - 200, 200, 200);
-		Rect myRect1 = new Rect(0, Screen.height - 500, 500, 500);
+		Rect rightCorner = new Rect(Screen.width -200,Screen.height - 200, 200, 200);
+		Rect leftCorner = new Rect(0, Screen.height - 500, 500, 500);
 		// On screens under 720 pixels tall the zones shrink to fit the smaller layout.
 		if (Screen.height >= 720) {
-			myRect = new Rect (Screen.width - 200, Screen.height - 200, 200, 200);
-			myRect1 = new Rect (0, Screen.height - 500, 500, 500);
+			rightCorner = new Rect (Screen.width - 200, Screen.height - 200, 200, 200);
+			leftCorner = new Rect (0, Screen.height - 500, 500, 500);
 		} else {
-			myRect1 = new Rect (0, Screen.height - 250, 300, 250);
-			myRect = new Rect (Screen.width - 142, Screen.height - 136, 142, 136);
+			leftCorner = new Rect (0, Screen.height - 250, 300, 250);
+			rightCorner = new Rect (Screen.width - 142, Screen.height - 136, 142, 136);
 		}
 		if (Input.touchCount > 0)//if have one Touch
 		{
 			// The zones are measured from the top, as GUI positions are; a touch is measured from
 			// the bottom.
-			Vector2 e = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
-			if(Input.GetTouch(0).phase == TouchPhase.Moved && !myRect.Contains(e) && !myRect1.Contains(e))//when this touch has moved
+			Vector2 touchPosition = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+			if(Input.GetTouch(0).phase == TouchPhase.Moved && !rightCorner.Contains(touchPosition) && !leftCorner.Contains(touchPosition))//when this touch has moved
 			{
-				Touch touch0 = Input.GetTouch(0);
 				Vector2 posVelocity0 = Input.GetTouch(0).deltaPosition;
 				// At a field of view of 30 or 15 the rotation slows to 10 and 8, so it is easier
 				// to control.
@@ -60,11 +59,6 @@ public class rotateobject : MonoBehaviour
 				posVelocity0.x=posVelocity0.x*Time.deltaTime;
 				// Vertical drag turns around the x axis and horizontal drag around the y axis.
 				transform.Rotate(-posVelocity0.y*speed1,posVelocity0.x*speed,0.0f);//rotate the object
-				float prevRotationZ = transform.rotation.z;
-				if(prevRotationZ >= 0.0f)
-				{
-					prevRotationZ = 0f;
-				}
 			}
 		}
 		if (Input.touchCount > 1)//if have two Touch
@@ -74,7 +68,6 @@ public class rotateobject : MonoBehaviour
 			{
 				if(Input.GetTouch(1).phase == TouchPhase.Moved)//2th touch
 				{
-					Touch touch1 = Input.GetTouch(1);
 					Vector2 posVelocity1 = Input.GetTouch(1).deltaPosition;
 					if(maincamera.fieldOfView == 30 || maincamera.fieldOfView == 15)
 					{
@@ -88,11 +81,6 @@ public class rotateobject : MonoBehaviour
 					posVelocity1.y=posVelocity1.y*Time.deltaTime;
 					posVelocity1.x=posVelocity1.x*Time.deltaTime;
 					transform.Rotate(-posVelocity1.y*speed1,posVelocity1.x*speed,0.0f);//rotate the object
-					float prevRotationZ = transform.rotation.z;
-					if(prevRotationZ >= 0.0f)
-					{
-						prevRotationZ = 0f;
-					}
 				}
 			}
 		}
