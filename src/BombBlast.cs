@@ -78,9 +78,9 @@ public class BombBlast : MonoBehaviour {
 		}
 
 
-		// Because the Tree block has just retagged the object, this block also runs in the same
-		// step, so a tree is pushed twice and gets a second leaves effect then; retagged Finish,
-		// it is only pushed on later steps.
+		// Because the Tree block has just retagged the object, this block and then the Finish
+		// block also run in the same step, so a tree is pushed three times and gets a second
+		// leaves effect then; retagged Finish, it is only pushed on later steps.
 		if(col.gameObject.tag == "Tree2" && Go == true){
 			col.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (3000f, transform.position, 1000f);
 			GameObject leavesEffect = Instantiate (leaves, col.gameObject.transform.position, Quaternion.identity);
